@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GeneralController : MonoBehaviour {
+
+	public int PlayerCount;
+}
