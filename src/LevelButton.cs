@@ -14,7 +14,7 @@ public class LevelButton : MonoBehaviour
 
         // The level may be chosen while the game is paused at timeScale 0, so time is restored
         // before the scene loads.
-        Time.timeScale = 1; // [FIX] восстановить нормальное течение времени
+        Time.timeScale = 1; // восстановить нормальное течение времени
         // The Game scene reads which level to build from this saved key, so it is written before
         // loading.
         PlayerPrefs.SetInt("levelCurrent", levelNumber); // запомнить в настройках выбранный уровень
