@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class WP : MonoBehaviour {
     /// <summary>
-    /// The shown code never reads NextWp; it only holds a link to the following marker.
+    /// No script reads NextWp; it only holds a link to the following marker.
     /// </summary>
     public Transform NextWp;
 
